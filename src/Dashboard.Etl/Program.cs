@@ -19,11 +19,12 @@ namespace Dashboard.Etl {
                 Log.Info("Dashboard.Etl process started");
                 Console.WriteLine($"Dashboard.Etl process started: {Log.CorrelationId}");
 
-                var options = new Options();
-                bool validArgs = Parser.Default.ParseArguments(args, options);
+                var result = new Parser().ParseArguments<Options>(args);
+                var options = result.Value;
+                bool validArgs = result.Tag == ParserResultType.Parsed;
 
                 if (!validArgs || options.Help) {
-                    Console.WriteLine(HelpText.AutoBuild(options));
+                    Console.WriteLine(HelpText.AutoBuild(result, h => h, e => e));
                     return;
                 }
 

@@ -1,0 +1,4 @@
+namespace SyriRio.Dashboard.Core {
+    public abstract class EtlEntity {
+    }
+}
