@@ -19,8 +19,8 @@ build/Dashboard.Etl --force >/dev/null
 check "force" "$(ids Officer)" "1,3"
 out=$(build/Dashboard.Etl -h; build/Dashboard.Etl --bogus)
 check "usage" "$(grep -c 'Prints this help' <<<"$out") $(grep -c RunEtl <<<"$out")" "2 0"
-out=$(DASHBOARD_CONNECTION= build/Dashboard.Etl)
+out=$(DASHBOARD_CONNECTION= build/Dashboard.Etl); rc=$?
 id=$(sed -n 's/.*started: //p' <<<"$out")
-check "error" "$(grep -c "$id ERROR" Dashboard.Etl.log) $(grep -c 'completed in' <<<"$out")" "1 1"
+check "error" "$(grep -c "$id ERROR" Dashboard.Etl.log) $(grep -c 'completed in' <<<"$out") $rc" "1 1 1"
 echo "$pass passed, $fail failed"
 [ "$fail" = 0 ]

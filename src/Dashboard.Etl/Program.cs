@@ -41,6 +41,7 @@ namespace Dashboard.Etl {
                 RunEtl<EventCategoryBridge>(options, "ETLEventCategoryRecordingEventView", "TransformEventCategoryBridge");
             } catch (Exception ex) {
                 Log.Error(ex);
+                Environment.ExitCode = 1;
                 Console.WriteLine(ex.ToString());
             }
             string stopWatchAsString = stopWatch.ElapsedAsString();
